@@ -99,6 +99,8 @@ namespace AvatarHotDog
             //update the hud
             Game1.vRScreenManager.LeftScreen.Text = "Level " + (Level + 1);
             Game1.vRScreenManager.RightIndex = Level + 1;
+            Game1.vRScreenManager.ResetScreens(Players[0], Players[1]);
+            Game1.vRScreenManager.RightScreen.Text = Quotes[Level];
             overTime = false;
             WaterMode = false;
 

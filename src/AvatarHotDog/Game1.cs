@@ -115,6 +115,7 @@ namespace AvatarHotDog
             // GameHelper is updated every frame before the current screen, so screens see this
             // frame's state.
             GameHelper.Update();
+            SoundLibrary.Update();
 
             if (GameScreenStack.Count > 0)
             {

@@ -128,6 +128,7 @@ namespace AvatarHotDog
 
             if (Game1.GameHelper.CheckInput(Keys.Enter) || Game1.GameHelper.CheckInput(Buttons.A))
             {
+                GlobalSoundManager.Beep.Play();
                 // The indexes follow the order the options are added in LoadContent: campaign,
                 // multiplayer, then timed mode.
                 switch (SelectedMenuIndex)

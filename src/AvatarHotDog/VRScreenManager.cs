@@ -40,6 +40,7 @@ namespace AvatarHotDog {
             Sprite.Draw(LeftScreen.Texture, LeftScreen.Position, Color.White);
             Sprite.DrawString(GlobalModelLibrary.Font, LeftScreen.Text, LeftScreen.Position + LeftScreen.TextOffset, Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 0);
             Sprite.Draw(GlobalModelLibrary.RightVrsTexture[RightIndex], RightScreen.Position, Color.White);
+            Sprite.DrawString(GlobalModelLibrary.Font, RightScreen.Text, RightScreen.Position + RightScreen.TextOffset, Color.White, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 0);
         }
     }
 }

@@ -1,0 +1,153 @@
+// Stand-in of the XNA Framework 3.1: Game, the fixed-step loop driven by standard input.
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+namespace Microsoft.Xna.Framework
+{
+    public class Game : IDisposable
+    {
+        // One frame at 60 frames a second.
+        private static readonly TimeSpan FrameStep = TimeSpan.FromTicks(166667);
+
+        private ContentManager content = new ContentManager();
+        private GameComponentCollection components = new GameComponentCollection();
+        private bool exitRequested;
+
+        // Set by the GraphicsDeviceManager the game builds in its constructor.
+        internal GraphicsDeviceManager GraphicsManager;
+
+        public ContentManager Content
+        {
+            get { return content; }
+        }
+
+        public GameComponentCollection Components
+        {
+            get { return components; }
+        }
+
+        public GraphicsDevice GraphicsDevice
+        {
+            get { return GraphicsManager == null ? null : GraphicsManager.GraphicsDevice; }
+        }
+
+        /// <summary>
+        /// Runs one frame per frame of input read from Console.In, until the input ends or until
+        /// the frame in which Exit was called. Each frame whose drawn list differs from the
+        /// previous frame's writes one "frame N: ..." line to Console.Out.
+        /// </summary>
+        public void Run()
+        {
+            if (GraphicsManager == null)
+            {
+                throw new InvalidOperationException("No GraphicsDeviceManager was created for this game.");
+            }
+            GraphicsManager.CreateDevice();
+            GraphicsDevice device = GraphicsDevice;
+            InputScript.Reset(Console.In);
+            MediaPlayer.Reset();
+            exitRequested = false;
+
+            Initialize();
+
+            // Null until the first frame, so frame 1 is always written.
+            List<string> previous = null;
+            TimeSpan total = TimeSpan.Zero;
+            int frame = 0;
+            while (!exitRequested && InputScript.NextFrame())
+            {
+                frame++;
+                total += FrameStep;
+                GameTime gameTime = new GameTime(FrameStep, total);
+                device.Drawn.Clear();
+                Update(gameTime);
+                Draw(gameTime);
+
+                List<string> drawn = new List<string>(device.Drawn);
+                if (previous == null || !SameList(previous, drawn))
+                {
+                    if (drawn.Count == 0)
+                    {
+                        Console.Out.WriteLine("frame " + frame + ":");
+                    }
+                    else
+                    {
+                        Console.Out.WriteLine("frame " + frame + ": " + string.Join(" | ", drawn));
+                    }
+                }
+                previous = drawn;
+            }
+
+            UnloadContent();
+        }
+
+        public void Exit()
+        {
+            exitRequested = true;
+        }
+
+        /// <summary>
+        /// Initializes every component, then calls LoadContent.
+        /// </summary>
+        protected virtual void Initialize()
+        {
+            for (int i = 0; i < components.Count; i++)
+            {
+                components[i].Initialize();
+            }
+            LoadContent();
+        }
+
+        protected virtual void LoadContent()
+        {
+        }
+
+        protected virtual void UnloadContent()
+        {
+        }
+
+        /// <summary>
+        /// Updates every enabled GameComponent.
+        /// </summary>
+        protected virtual void Update(GameTime gameTime)
+        {
+            for (int i = 0; i < components.Count; i++)
+            {
+                GameComponent component = components[i] as GameComponent;
+                if (component != null && component.Enabled)
+                {
+                    component.Update(gameTime);
+                }
+            }
+        }
+
+        protected virtual void Draw(GameTime gameTime)
+        {
+        }
+
+        // Nothing is held that needs releasing.
+        public void Dispose()
+        {
+        }
+
+        private static bool SameList(List<string> a, List<string> b)
+        {
+            if (a.Count != b.Count)
+            {
+                return false;
+            }
+            for (int i = 0; i < a.Count; i++)
+            {
+                if (a[i] != b[i])
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+}

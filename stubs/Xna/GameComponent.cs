@@ -1,0 +1,45 @@
+// Stand-in of the XNA Framework 3.1: GameComponent, IGameComponent and GameComponentCollection.
+using System.Collections.ObjectModel;
+
+namespace Microsoft.Xna.Framework
+{
+    public interface IGameComponent
+    {
+        void Initialize();
+    }
+
+    public class GameComponent : IGameComponent
+    {
+        private Game game;
+        private bool enabled = true;
+
+        public GameComponent(Game game)
+        {
+            this.game = game;
+        }
+
+        public Game Game
+        {
+            get { return game; }
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; }
+        }
+
+        public virtual void Initialize()
+        {
+        }
+
+        public virtual void Update(GameTime gameTime)
+        {
+        }
+    }
+
+    // Collection gives Add, Count, the indexer and foreach.
+    public sealed class GameComponentCollection : Collection<IGameComponent>
+    {
+    }
+}

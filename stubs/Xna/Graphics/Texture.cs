@@ -1,0 +1,88 @@
+// Stand-in of the XNA Framework 3.1: textures and render targets, with no pixels.
+using System;
+
+namespace Microsoft.Xna.Framework.Graphics
+{
+    public abstract class Texture
+    {
+        private string name;
+
+        internal Texture(string name)
+        {
+            this.name = name;
+        }
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+    }
+
+    public class Texture2D : Texture
+    {
+        private int width;
+        private int height;
+
+        internal Texture2D(string name, int width, int height) : base(name)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        public int Width
+        {
+            get { return width; }
+        }
+
+        public int Height
+        {
+            get { return height; }
+        }
+
+        // The stand-in holds no pixels, so every element reads as its default value.
+        public void GetData<T>(T[] data) where T : struct
+        {
+            if (data == null)
+            {
+                throw new ArgumentNullException("data");
+            }
+            Array.Clear(data, 0, data.Length);
+        }
+    }
+
+    public class TextureCube : Texture
+    {
+        internal TextureCube(string name) : base(name)
+        {
+        }
+    }
+
+    public class RenderTarget2D
+    {
+        private GraphicsDevice graphicsDevice;
+        private Texture2D texture;
+
+        public RenderTarget2D(GraphicsDevice graphicsDevice, int width, int height, int numberLevels, SurfaceFormat format, MultiSampleType multiSampleType, int multiSampleQuality)
+        {
+            if (graphicsDevice == null)
+            {
+                throw new ArgumentNullException("graphicsDevice");
+            }
+            this.graphicsDevice = graphicsDevice;
+            texture = new Texture2D("RenderTarget2D", width, height);
+        }
+
+        /// <summary>
+        /// As in XNA, the target must not be set on the device while its texture is taken.
+        /// </summary>
+        public Texture2D GetTexture()
+        {
+            if (graphicsDevice.RenderTarget == this)
+            {
+                throw new InvalidOperationException("The render target must not be set on the device when calling GetTexture.");
+            }
+            return texture;
+        }
+    }
+}

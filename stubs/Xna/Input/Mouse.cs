@@ -1,0 +1,24 @@
+// Stand-in of the XNA Framework 3.1: Mouse; it never moves.
+namespace Microsoft.Xna.Framework.Input
+{
+    public static class Mouse
+    {
+        public static MouseState GetState()
+        {
+            return new MouseState();
+        }
+    }
+
+    public struct MouseState
+    {
+        public int X
+        {
+            get { return 0; }
+        }
+
+        public int Y
+        {
+            get { return 0; }
+        }
+    }
+}
