@@ -1,0 +1,70 @@
+using Microsoft.Xna.Framework.GamerServices;
+using Xunit;
+
+namespace AvatarHotDog.Tests
+{
+    public class CampaignTests
+    {
+        // Every other frame presses whichever button is shown, and pulls the triggers in turn.
+        const string Mash = "A B X Y LeftTrigger\nRightTrigger\n";
+
+        [Fact]
+        public void RoundRunsFromTheVersusPanelsToTheNextLevel()
+        {
+            string output = GameRunner.Run("\nStart\nA\n" + GameRunner.Repeat(Mash, 1400));
+            Assert.Contains("\"Level 1\" | Textures/RightVrs1 | \"Sleep over at my\\n house after!", output);
+            Assert.Contains("| \"3\"", output);
+            Assert.Contains("Textures/WaterFight1", output);
+            Assert.Contains("Textures/GameOverHappy", output);
+            Assert.Contains("song: Songs/MarinesHymn", output);
+            Assert.Contains("\"Level 2\" | Textures/RightVrs2 | \"Watchu talkin bout\\nhot dogs\"", output);
+        }
+
+        [Fact]
+        public void LosingShowsGameOverAndAPlaysTheLevelAgain()
+        {
+            string output = GameRunner.Run("\nStart\nA\n[4000]\nA\n[20]\n");
+            Assert.Contains("Textures/GameOver\n", output.Replace("\r", ""));
+            Assert.Contains("song: Songs/MyCountryTisOfThee", output);
+            Assert.DoesNotContain("Level 2", output);
+            Assert.Equal(BaseGameState.CountDown, Game1.Campaign.GameState);
+            Assert.Equal("Level 1", Game1.vRScreenManager.LeftScreen.Text);
+        }
+
+        [Fact]
+        public void BackPausesThenAResumesAndXQuitsToTheMenu()
+        {
+            string output = GameRunner.Run("\nStart\nA\n[700]\nBack\n[70]\nA\n[10]\nStart\n[70]\nX\n[5]\n");
+            Assert.Contains("Textures/PauseScreen", output);
+            Assert.Same(Game1.MainMenuScreen, Game1.GameScreenStack.Peek());
+        }
+
+        [Fact]
+        public void TrialStopsAfterLevelFiveWithTheBuyScreen()
+        {
+            // X is left out of the mash, as it leaves the buy screen.
+            string output = GameRunner.Run("\nStart\nA\n" + GameRunner.Repeat("A B Y LeftTrigger\nRightTrigger\n", 10000) + "[70]\nX\n[5]\n");
+            Assert.Contains("\"Level 5\"", output);
+            Assert.DoesNotContain("\"Level 6\"", output);
+            Assert.Contains("Textures/FeatureLocked", output);
+            Assert.Contains("guide: sign in", output);
+            Assert.Same(Game1.MainMenuScreen, Game1.GameScreenStack.Peek());
+        }
+
+        [Fact]
+        public void WinningTheNinthLevelShowsBeatGame()
+        {
+            Guide.IsTrialMode = false;
+            try
+            {
+                string output = GameRunner.Run("\nStart\nA\n" + GameRunner.Repeat(Mash, 14000));
+                Assert.Contains("\"Level 9\"", output);
+                Assert.Contains("Textures/BeatGame", output);
+            }
+            finally
+            {
+                Guide.IsTrialMode = true;
+            }
+        }
+    }
+}
