@@ -53,6 +53,7 @@ namespace AvatarHotDog
             Game1.vRScreenManager.LeftScreen.Text = "MultiPlayer";
             Game1.vRScreenManager.RightIndex = 0;
             Game1.vRScreenManager.ResetScreens(Players[0], Players[1]);
+            Game1.vRScreenManager.RightScreen.Text = "";
             WaterMode = false;
             overTime = false;
             // Every round begins with a 30-second timer, and the countdown state comes before
