@@ -1,6 +1,7 @@
 // Stand-in of the XNA Framework 3.1: Game, the fixed-step loop driven by standard input.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -42,10 +43,6 @@ namespace Microsoft.Xna.Framework
         /// </summary>
         public void Run()
         {
-            if (GraphicsManager == null)
-            {
-                throw new InvalidOperationException("No GraphicsDeviceManager was created for this game.");
-            }
             GraphicsManager.CreateDevice();
             GraphicsDevice device = GraphicsDevice;
             InputScript.Reset(Console.In);
@@ -68,16 +65,9 @@ namespace Microsoft.Xna.Framework
                 Draw(gameTime);
 
                 List<string> drawn = new List<string>(device.Drawn);
-                if (previous == null || !SameList(previous, drawn))
+                if (previous == null || !previous.SequenceEqual(drawn))
                 {
-                    if (drawn.Count == 0)
-                    {
-                        Console.Out.WriteLine("frame " + frame + ":");
-                    }
-                    else
-                    {
-                        Console.Out.WriteLine("frame " + frame + ": " + string.Join(" | ", drawn));
-                    }
+                    Console.Out.WriteLine("frame " + frame + ":" + (drawn.Count > 0 ? " " + string.Join(" | ", drawn) : ""));
                 }
                 previous = drawn;
             }
@@ -132,22 +122,6 @@ namespace Microsoft.Xna.Framework
         // Nothing is held that needs releasing.
         public void Dispose()
         {
-        }
-
-        private static bool SameList(List<string> a, List<string> b)
-        {
-            if (a.Count != b.Count)
-            {
-                return false;
-            }
-            for (int i = 0; i < a.Count; i++)
-            {
-                if (a[i] != b[i])
-                {
-                    return false;
-                }
-            }
-            return true;
         }
     }
 }

@@ -10,23 +10,15 @@ namespace Microsoft.Xna.Framework
 
     public class GameComponent : IGameComponent
     {
-        private Game game;
         private bool enabled = true;
 
         public GameComponent(Game game)
         {
-            this.game = game;
-        }
-
-        public Game Game
-        {
-            get { return game; }
         }
 
         public bool Enabled
         {
             get { return enabled; }
-            set { enabled = value; }
         }
 
         public virtual void Initialize()

@@ -7,38 +7,15 @@ namespace Microsoft.Xna.Framework
     {
         private GraphicsDevice graphicsDevice;
         // XNA's default back buffer is 800 by 600.
-        private int preferredBackBufferWidth = 800;
-        private int preferredBackBufferHeight = 600;
-        private DepthFormat preferredDepthStencilFormat = DepthFormat.Depth24;
-        private ShaderProfile minimumPixelShaderProfile = ShaderProfile.PS_1_1;
+        public int PreferredBackBufferWidth = 800;
+        public int PreferredBackBufferHeight = 600;
+        // Kept and never read: there is no real device to choose.
+        public DepthFormat PreferredDepthStencilFormat = DepthFormat.Depth24;
+        public ShaderProfile MinimumPixelShaderProfile = ShaderProfile.PS_1_1;
 
         public GraphicsDeviceManager(Game game)
         {
             game.GraphicsManager = this;
-        }
-
-        public int PreferredBackBufferWidth
-        {
-            get { return preferredBackBufferWidth; }
-            set { preferredBackBufferWidth = value; }
-        }
-
-        public int PreferredBackBufferHeight
-        {
-            get { return preferredBackBufferHeight; }
-            set { preferredBackBufferHeight = value; }
-        }
-
-        public DepthFormat PreferredDepthStencilFormat
-        {
-            get { return preferredDepthStencilFormat; }
-            set { preferredDepthStencilFormat = value; }
-        }
-
-        public ShaderProfile MinimumPixelShaderProfile
-        {
-            get { return minimumPixelShaderProfile; }
-            set { minimumPixelShaderProfile = value; }
         }
 
         public GraphicsDevice GraphicsDevice
@@ -49,7 +26,7 @@ namespace Microsoft.Xna.Framework
         // Called by Game.Run: each run gets a new device sized from the preferred back buffer.
         internal void CreateDevice()
         {
-            graphicsDevice = new GraphicsDevice(preferredBackBufferWidth, preferredBackBufferHeight);
+            graphicsDevice = new GraphicsDevice(PreferredBackBufferWidth, PreferredBackBufferHeight);
         }
     }
 }

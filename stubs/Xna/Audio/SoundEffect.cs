@@ -3,16 +3,8 @@ namespace Microsoft.Xna.Framework.Audio
 {
     public class SoundEffect
     {
-        private string name;
-
         internal SoundEffect(string name)
         {
-            this.name = name;
-        }
-
-        public string Name
-        {
-            get { return name; }
         }
 
         public bool Play()

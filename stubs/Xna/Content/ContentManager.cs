@@ -10,17 +10,11 @@ namespace Microsoft.Xna.Framework.Content
 {
     public class ContentManager
     {
-        private string rootDirectory = string.Empty;
+        public string RootDirectory = string.Empty;
         private Dictionary<string, object> loaded = new Dictionary<string, object>();
 
         internal ContentManager()
         {
-        }
-
-        public string RootDirectory
-        {
-            get { return rootDirectory; }
-            set { rootDirectory = value; }
         }
 
         /// <summary>
@@ -29,19 +23,11 @@ namespace Microsoft.Xna.Framework.Content
         /// </summary>
         public T Load<T>(string assetName)
         {
-            if (assetName == null)
-            {
-                throw new ArgumentNullException("assetName");
-            }
             object asset;
             if (!loaded.TryGetValue(assetName, out asset))
             {
                 asset = Make(typeof(T), assetName, FindFile(assetName));
                 loaded.Add(assetName, asset);
-            }
-            if (!(asset is T))
-            {
-                throw new ContentLoadException("Error loading \"" + assetName + "\". It was loaded before as " + asset.GetType().Name + ", not " + typeof(T).Name + ".");
             }
             return (T)asset;
         }
@@ -49,7 +35,7 @@ namespace Microsoft.Xna.Framework.Content
         // The file whose name without extension is the asset's last part, in the asset's folder.
         private string FindFile(string assetName)
         {
-            string path = Path.Combine(AppContext.BaseDirectory, rootDirectory ?? string.Empty, assetName);
+            string path = Path.Combine(AppContext.BaseDirectory, RootDirectory, assetName);
             string folder = Path.GetDirectoryName(path);
             string name = Path.GetFileName(path);
             if (Directory.Exists(folder))

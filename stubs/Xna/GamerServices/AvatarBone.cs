@@ -4,7 +4,6 @@ namespace Microsoft.Xna.Framework.GamerServices
     // Indices into AvatarRenderer.ParentBones; both upper legs have the rest of their leg below them.
     public enum AvatarBone
     {
-        Root = 0,
         LegLeftUpper = 2,
         LegRightUpper = 3,
     }

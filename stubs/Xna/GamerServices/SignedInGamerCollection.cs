@@ -20,10 +20,5 @@ namespace Microsoft.Xna.Framework.GamerServices
         {
             get { return gamers[index]; }
         }
-
-        public IEnumerator<SignedInGamer> GetEnumerator()
-        {
-            return gamers.GetEnumerator();
-        }
     }
 }

@@ -68,15 +68,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        public void SetValue(int value)
-        {
-        }
-
         public void SetValue(float value)
-        {
-        }
-
-        public void SetValue(Vector2 value)
         {
         }
 
@@ -137,44 +129,15 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public class BasicEffect : Effect
     {
-        private Matrix world = Matrix.Identity;
-        private Matrix view = Matrix.Identity;
-        private Matrix projection = Matrix.Identity;
-        private bool textureEnabled;
-        private Texture2D texture;
+        // Kept and never read: nothing is shaded.
+        public Matrix World = Matrix.Identity;
+        public Matrix View = Matrix.Identity;
+        public Matrix Projection = Matrix.Identity;
+        public bool TextureEnabled;
+        public Texture2D Texture;
 
         public BasicEffect(GraphicsDevice device, EffectPool effectPool)
         {
-        }
-
-        public Matrix World
-        {
-            get { return world; }
-            set { world = value; }
-        }
-
-        public Matrix View
-        {
-            get { return view; }
-            set { view = value; }
-        }
-
-        public Matrix Projection
-        {
-            get { return projection; }
-            set { projection = value; }
-        }
-
-        public bool TextureEnabled
-        {
-            get { return textureEnabled; }
-            set { textureEnabled = value; }
-        }
-
-        public Texture2D Texture
-        {
-            get { return texture; }
-            set { texture = value; }
         }
 
         public void EnableDefaultLighting()

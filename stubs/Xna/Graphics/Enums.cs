@@ -5,8 +5,6 @@ namespace Microsoft.Xna.Framework.Graphics
 {
     public enum DepthFormat
     {
-        Unknown,
-        Depth16,
         Depth24,
         Depth24Stencil8,
     }
@@ -15,20 +13,16 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         PS_1_1,
         PS_2_0,
-        PS_3_0,
     }
 
     public enum SurfaceFormat
     {
-        Unknown,
         Color,
     }
 
     public enum MultiSampleType
     {
         None,
-        TwoSamples,
-        FourSamples,
     }
 
     [Flags]
@@ -36,34 +30,26 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         Target = 1,
         DepthBuffer = 2,
-        Stencil = 4,
     }
 
     public enum PrimitiveType
     {
         TriangleList,
-        TriangleStrip,
     }
 
     public enum SpriteBlendMode
     {
-        None,
         AlphaBlend,
-        Additive,
     }
 
     public enum SpriteSortMode
     {
         Deferred,
         Immediate,
-        Texture,
-        BackToFront,
-        FrontToBack,
     }
 
     public enum SaveStateMode
     {
-        None,
         SaveState,
     }
 
@@ -71,17 +57,12 @@ namespace Microsoft.Xna.Framework.Graphics
     public enum SpriteEffects
     {
         None = 0,
-        FlipHorizontally = 1,
-        FlipVertically = 2,
     }
 
     public enum VertexElementFormat
     {
-        Single,
         Vector2,
         Vector3,
-        Vector4,
-        Color,
     }
 
     public enum VertexElementMethod
@@ -94,6 +75,5 @@ namespace Microsoft.Xna.Framework.Graphics
         Position,
         Normal,
         TextureCoordinate,
-        Color,
     }
 }

@@ -8,7 +8,6 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         private PresentationParameters presentationParameters;
         private Viewport viewport;
-        private VertexDeclaration vertexDeclaration;
 
         // The render target set with SetRenderTarget; null for the back buffer.
         internal RenderTarget2D RenderTarget;
@@ -21,8 +20,6 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             presentationParameters = new PresentationParameters(backBufferWidth, backBufferHeight);
             viewport = new Viewport();
-            viewport.X = 0;
-            viewport.Y = 0;
             viewport.Width = backBufferWidth;
             viewport.Height = backBufferHeight;
             viewport.MinDepth = 0f;
@@ -37,14 +34,10 @@ namespace Microsoft.Xna.Framework.Graphics
         public Viewport Viewport
         {
             get { return viewport; }
-            set { viewport = value; }
         }
 
-        public VertexDeclaration VertexDeclaration
-        {
-            get { return vertexDeclaration; }
-            set { vertexDeclaration = value; }
-        }
+        // Kept and never read: nothing is drawn.
+        public VertexDeclaration VertexDeclaration;
 
         public void Clear(Color color)
         {
@@ -64,19 +57,11 @@ namespace Microsoft.Xna.Framework.Graphics
         /// </summary>
         public void DrawUserIndexedPrimitives<T>(PrimitiveType primitiveType, T[] vertexData, int vertexOffset, int numVertices, int[] indexData, int indexOffset, int primitiveCount) where T : struct
         {
-            if (vertexData == null)
-            {
-                throw new ArgumentNullException("vertexData");
-            }
-            if (indexData == null)
-            {
-                throw new ArgumentNullException("indexData");
-            }
             if (vertexOffset < 0 || numVertices < 0 || vertexOffset + numVertices > vertexData.Length)
             {
                 throw new ArgumentOutOfRangeException("numVertices", "vertexOffset + numVertices is outside the vertex array.");
             }
-            int indexCount = primitiveType == PrimitiveType.TriangleList ? primitiveCount * 3 : primitiveCount + 2;
+            int indexCount = primitiveCount * 3;
             if (indexOffset < 0 || primitiveCount <= 0 || indexOffset + indexCount > indexData.Length)
             {
                 throw new ArgumentOutOfRangeException("primitiveCount", "indexOffset and primitiveCount reach outside the index array.");

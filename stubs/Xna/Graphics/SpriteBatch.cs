@@ -10,21 +10,7 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public SpriteBatch(GraphicsDevice graphicsDevice)
         {
-            if (graphicsDevice == null)
-            {
-                throw new ArgumentNullException("graphicsDevice");
-            }
             this.graphicsDevice = graphicsDevice;
-        }
-
-        public void Begin()
-        {
-            Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
-        }
-
-        public void Begin(SpriteBlendMode blendMode)
-        {
-            Begin(blendMode, SpriteSortMode.Deferred, SaveStateMode.None);
         }
 
         public void Begin(SpriteBlendMode blendMode, SpriteSortMode sortMode, SaveStateMode stateMode)
@@ -50,27 +36,12 @@ namespace Microsoft.Xna.Framework.Graphics
             DrawTexture(texture);
         }
 
-        public void Draw(Texture2D texture, Rectangle destinationRectangle, Color color)
-        {
-            DrawTexture(texture);
-        }
-
-        public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color)
-        {
-            DrawTexture(texture);
-        }
-
         public void Draw(Texture2D texture, Rectangle destinationRectangle, Rectangle? sourceRectangle, Color color)
         {
             DrawTexture(texture);
         }
 
         public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color, float rotation, Vector2 origin, float scale, SpriteEffects effects, float layerDepth)
-        {
-            DrawTexture(texture);
-        }
-
-        public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color, float rotation, Vector2 origin, Vector2 scale, SpriteEffects effects, float layerDepth)
         {
             DrawTexture(texture);
         }
@@ -89,10 +60,6 @@ namespace Microsoft.Xna.Framework.Graphics
         private void DrawTexture(Texture2D texture)
         {
             CheckBegun();
-            if (texture == null)
-            {
-                throw new ArgumentNullException("texture");
-            }
             graphicsDevice.Record(texture.Name);
         }
 
@@ -100,14 +67,6 @@ namespace Microsoft.Xna.Framework.Graphics
         private void DrawText(SpriteFont spriteFont, string text)
         {
             CheckBegun();
-            if (spriteFont == null)
-            {
-                throw new ArgumentNullException("spriteFont");
-            }
-            if (text == null)
-            {
-                throw new ArgumentNullException("text");
-            }
             graphicsDevice.Record("\"" + text.Replace("\n", "\\n") + "\"");
         }
 

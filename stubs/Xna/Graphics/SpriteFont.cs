@@ -21,10 +21,6 @@ namespace Microsoft.Xna.Framework.Graphics
         /// </summary>
         public Vector2 MeasureString(string text)
         {
-            if (text == null)
-            {
-                throw new ArgumentNullException("text");
-            }
             string[] lines = text.Split('\n');
             int longest = 0;
             for (int i = 0; i < lines.Length; i++)

@@ -15,7 +15,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public string Name
         {
             get { return name; }
-            set { name = value; }
         }
     }
 
@@ -43,10 +42,6 @@ namespace Microsoft.Xna.Framework.Graphics
         // The stand-in holds no pixels, so every element reads as its default value.
         public void GetData<T>(T[] data) where T : struct
         {
-            if (data == null)
-            {
-                throw new ArgumentNullException("data");
-            }
             Array.Clear(data, 0, data.Length);
         }
     }
@@ -65,10 +60,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public RenderTarget2D(GraphicsDevice graphicsDevice, int width, int height, int numberLevels, SurfaceFormat format, MultiSampleType multiSampleType, int multiSampleQuality)
         {
-            if (graphicsDevice == null)
-            {
-                throw new ArgumentNullException("graphicsDevice");
-            }
             this.graphicsDevice = graphicsDevice;
             texture = new Texture2D("RenderTarget2D", width, height);
         }

@@ -27,8 +27,5 @@ namespace Microsoft.Xna.Framework.Graphics
             new VertexElement(0, 12, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Normal, 0),
             new VertexElement(0, 24, VertexElementFormat.Vector2, VertexElementMethod.Default, VertexElementUsage.TextureCoordinate, 0),
         };
-
-        // Two Vector3 and one Vector2: 32 bytes.
-        public static readonly int SizeInBytes = 32;
     }
 }

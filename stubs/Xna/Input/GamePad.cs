@@ -116,18 +116,9 @@ namespace Microsoft.Xna.Framework.Input
             this.buttons = buttons;
         }
 
-        public ButtonState A { get { return State(Buttons.A); } }
-        public ButtonState B { get { return State(Buttons.B); } }
-        public ButtonState X { get { return State(Buttons.X); } }
-        public ButtonState Y { get { return State(Buttons.Y); } }
-        public ButtonState Start { get { return State(Buttons.Start); } }
-        public ButtonState Back { get { return State(Buttons.Back); } }
-        public ButtonState LeftShoulder { get { return State(Buttons.LeftShoulder); } }
-        public ButtonState RightShoulder { get { return State(Buttons.RightShoulder); } }
-
-        private ButtonState State(Buttons button)
+        public ButtonState Start
         {
-            return (buttons & button) == button ? ButtonState.Pressed : ButtonState.Released;
+            get { return (buttons & Buttons.Start) != 0 ? ButtonState.Pressed : ButtonState.Released; }
         }
     }
 

@@ -11,14 +11,5 @@ namespace Microsoft.Xna.Framework.Input
 
     public struct MouseState
     {
-        public int X
-        {
-            get { return 0; }
-        }
-
-        public int Y
-        {
-            get { return 0; }
-        }
     }
 }

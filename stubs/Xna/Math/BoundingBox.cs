@@ -12,14 +12,6 @@ namespace Microsoft.Xna.Framework
             Max = max;
         }
 
-        // Touching boxes count as intersecting.
-        public bool Intersects(BoundingBox box)
-        {
-            return Min.X <= box.Max.X && box.Min.X <= Max.X
-                && Min.Y <= box.Max.Y && box.Min.Y <= Max.Y
-                && Min.Z <= box.Max.Z && box.Min.Z <= Max.Z;
-        }
-
         // Compares the distance from the sphere's centre to the closest point of the box.
         public bool Intersects(BoundingSphere sphere)
         {

@@ -18,10 +18,5 @@ namespace Microsoft.Xna.Framework
             float reach = Radius + sphere.Radius;
             return (Center - sphere.Center).LengthSquared() <= reach * reach;
         }
-
-        public bool Intersects(BoundingBox box)
-        {
-            return box.Intersects(this);
-        }
     }
 }

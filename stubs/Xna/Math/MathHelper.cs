@@ -36,10 +36,5 @@ namespace Microsoft.Xna.Framework
             }
             return angle;
         }
-
-        public static float ToRadians(float degrees)
-        {
-            return degrees * (Pi / 180f);
-        }
     }
 }

@@ -16,27 +16,11 @@ namespace Microsoft.Xna.Framework
         public Vector3 Translation
         {
             get { return new Vector3(M41, M42, M43); }
-            set
-            {
-                M41 = value.X;
-                M42 = value.Y;
-                M43 = value.Z;
-            }
         }
 
         public Vector3 Up
         {
             get { return new Vector3(M21, M22, M23); }
-        }
-
-        public Vector3 Forward
-        {
-            get { return new Vector3(-M31, -M32, -M33); }
-        }
-
-        public Vector3 Right
-        {
-            get { return new Vector3(M11, M12, M13); }
         }
 
         public static Matrix CreateScale(float scale)
@@ -155,14 +139,6 @@ namespace Microsoft.Xna.Framework
         // Right-handed projection with depth 0 at the near plane and 1 at the far plane.
         public static Matrix CreatePerspectiveFieldOfView(float fieldOfView, float aspectRatio, float nearPlaneDistance, float farPlaneDistance)
         {
-            if (fieldOfView <= 0f || fieldOfView >= Math.PI)
-            {
-                throw new ArgumentOutOfRangeException("fieldOfView");
-            }
-            if (nearPlaneDistance <= 0f || farPlaneDistance <= 0f || nearPlaneDistance >= farPlaneDistance)
-            {
-                throw new ArgumentOutOfRangeException("nearPlaneDistance");
-            }
             float yScale = 1f / (float)Math.Tan(fieldOfView * 0.5f);
             return new Matrix
             {
@@ -232,29 +208,6 @@ namespace Microsoft.Xna.Framework
                 M43 = a.M41 * b.M13 + a.M42 * b.M23 + a.M43 * b.M33 + a.M44 * b.M43,
                 M44 = a.M41 * b.M14 + a.M42 * b.M24 + a.M43 * b.M34 + a.M44 * b.M44
             };
-        }
-
-        public static bool operator ==(Matrix a, Matrix b)
-        {
-            return a.M11 == b.M11 && a.M12 == b.M12 && a.M13 == b.M13 && a.M14 == b.M14
-                && a.M21 == b.M21 && a.M22 == b.M22 && a.M23 == b.M23 && a.M24 == b.M24
-                && a.M31 == b.M31 && a.M32 == b.M32 && a.M33 == b.M33 && a.M34 == b.M34
-                && a.M41 == b.M41 && a.M42 == b.M42 && a.M43 == b.M43 && a.M44 == b.M44;
-        }
-
-        public static bool operator !=(Matrix a, Matrix b)
-        {
-            return !(a == b);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Matrix && this == (Matrix)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return Right.GetHashCode() ^ (Up.GetHashCode() * 31) ^ (Forward.GetHashCode() * 17) ^ Translation.GetHashCode();
         }
     }
 }

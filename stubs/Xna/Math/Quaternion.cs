@@ -10,8 +10,6 @@ namespace Microsoft.Xna.Framework
         public float Z;
         public float W;
 
-        public static readonly Quaternion Identity = new Quaternion(0f, 0f, 0f, 1f);
-
         public Quaternion(float x, float y, float z, float w)
         {
             X = x;

@@ -1,6 +1,5 @@
 // Stand-in of the XNA Framework 3.1: Vector3.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework
 {
@@ -11,29 +10,15 @@ namespace Microsoft.Xna.Framework
         public float Z;
 
         public static readonly Vector3 Zero = new Vector3(0f, 0f, 0f);
-        public static readonly Vector3 One = new Vector3(1f, 1f, 1f);
         public static readonly Vector3 Up = new Vector3(0f, 1f, 0f);
-        public static readonly Vector3 Down = new Vector3(0f, -1f, 0f);
         public static readonly Vector3 Forward = new Vector3(0f, 0f, -1f);
         public static readonly Vector3 Backward = new Vector3(0f, 0f, 1f);
-        public static readonly Vector3 Left = new Vector3(-1f, 0f, 0f);
-        public static readonly Vector3 Right = new Vector3(1f, 0f, 0f);
-        public static readonly Vector3 UnitX = new Vector3(1f, 0f, 0f);
-        public static readonly Vector3 UnitY = new Vector3(0f, 1f, 0f);
-        public static readonly Vector3 UnitZ = new Vector3(0f, 0f, 1f);
 
         public Vector3(float x, float y, float z)
         {
             X = x;
             Y = y;
             Z = z;
-        }
-
-        public Vector3(float value)
-        {
-            X = value;
-            Y = value;
-            Z = value;
         }
 
         public float Length()
@@ -106,54 +91,14 @@ namespace Microsoft.Xna.Framework
             return new Vector3(value1.X - value2.X, value1.Y - value2.Y, value1.Z - value2.Z);
         }
 
-        public static Vector3 operator -(Vector3 value)
-        {
-            return new Vector3(-value.X, -value.Y, -value.Z);
-        }
-
         public static Vector3 operator *(Vector3 value, float scaleFactor)
         {
             return new Vector3(value.X * scaleFactor, value.Y * scaleFactor, value.Z * scaleFactor);
         }
 
-        public static Vector3 operator *(float scaleFactor, Vector3 value)
-        {
-            return new Vector3(value.X * scaleFactor, value.Y * scaleFactor, value.Z * scaleFactor);
-        }
-
-        public static Vector3 operator *(Vector3 value1, Vector3 value2)
-        {
-            return new Vector3(value1.X * value2.X, value1.Y * value2.Y, value1.Z * value2.Z);
-        }
-
         public static Vector3 operator /(Vector3 value, float divider)
         {
             return new Vector3(value.X / divider, value.Y / divider, value.Z / divider);
-        }
-
-        public static bool operator ==(Vector3 value1, Vector3 value2)
-        {
-            return value1.X == value2.X && value1.Y == value2.Y && value1.Z == value2.Z;
-        }
-
-        public static bool operator !=(Vector3 value1, Vector3 value2)
-        {
-            return !(value1 == value2);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Vector3 && this == (Vector3)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return X.GetHashCode() ^ (Y.GetHashCode() * 397) ^ (Z.GetHashCode() * 7919);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1} Z:{2}}}", X, Y, Z);
         }
     }
 }

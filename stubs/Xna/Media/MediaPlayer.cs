@@ -7,21 +7,13 @@ namespace Microsoft.Xna.Framework.Media
     {
         private static Song lastPlayed;
         private static float volume = 1f;
-        private static bool isRepeating;
-
-        // True from Play until Stop.
-        internal static bool Playing;
+        // Kept and never read: songs are not played.
+        public static bool IsRepeating;
 
         public static float Volume
         {
             get { return volume; }
             set { volume = Math.Max(0f, Math.Min(1f, value)); }
-        }
-
-        public static bool IsRepeating
-        {
-            get { return isRepeating; }
-            set { isRepeating = value; }
         }
 
         /// <summary>
@@ -30,21 +22,15 @@ namespace Microsoft.Xna.Framework.Media
         /// </summary>
         public static void Play(Song song)
         {
-            if (song == null)
-            {
-                throw new ArgumentNullException("song");
-            }
             if (song != lastPlayed)
             {
                 Console.Out.WriteLine("song: " + song.Name);
                 lastPlayed = song;
             }
-            Playing = true;
         }
 
         public static void Stop()
         {
-            Playing = false;
         }
 
         // Called by Game.Run: no song played yet, full volume.
@@ -52,7 +38,6 @@ namespace Microsoft.Xna.Framework.Media
         {
             lastPlayed = null;
             volume = 1f;
-            Playing = false;
         }
     }
 }
