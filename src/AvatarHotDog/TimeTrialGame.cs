@@ -32,8 +32,7 @@ namespace AvatarHotDog
 
         public void TotalReset()
         {
-            SignedInGamer gamer = FindGamer(Game1.GameHelper.FirstPlayerIndex);
-            Players[0].TotallyResetPlayer(Game1.GameHelper.FirstPlayerIndex, gamer != null ? gamer.Avatar : AvatarDescription.CreateRandom());
+            Players[0].TotallyResetPlayer(Game1.GameHelper.FirstPlayerIndex, Game1.Campaign.TryToLoadUserAvatar(Game1.GameHelper.FirstPlayerIndex));
 
             overTime = false;
             WaterMode = false;
@@ -58,8 +57,7 @@ namespace AvatarHotDog
 
                 if (NumSignedIn != Gamer.SignedInGamers.Count)
                 {
-                    SignedInGamer gamer = FindGamer(Players[0].playerIndex);
-                    Players[0].Discription = gamer != null ? gamer.Avatar : AvatarDescription.CreateRandom();
+                    Players[0].Discription = Game1.Campaign.TryToLoadUserAvatar(Players[0].playerIndex);
                     Players[0].Renderer = new AvatarRenderer(Players[0].Discription);
                 }
             }
