@@ -53,13 +53,11 @@ namespace Microsoft.Xna.Framework
 
             // Null until the first frame, so frame 1 is always written.
             List<string> previous = null;
-            TimeSpan total = TimeSpan.Zero;
             int frame = 0;
             while (!exitRequested && InputScript.NextFrame())
             {
                 frame++;
-                total += FrameStep;
-                GameTime gameTime = new GameTime(FrameStep, total);
+                GameTime gameTime = new GameTime(FrameStep);
                 device.Drawn.Clear();
                 Update(gameTime);
                 Draw(gameTime);
@@ -80,15 +78,9 @@ namespace Microsoft.Xna.Framework
             exitRequested = true;
         }
 
-        /// <summary>
-        /// Initializes every component, then calls LoadContent.
-        /// </summary>
+        // No component needs initializing, so only LoadContent is called.
         protected virtual void Initialize()
         {
-            for (int i = 0; i < components.Count; i++)
-            {
-                components[i].Initialize();
-            }
             LoadContent();
         }
 
@@ -100,19 +92,9 @@ namespace Microsoft.Xna.Framework
         {
         }
 
-        /// <summary>
-        /// Updates every enabled GameComponent.
-        /// </summary>
+        // No component needs updating.
         protected virtual void Update(GameTime gameTime)
         {
-            for (int i = 0; i < components.Count; i++)
-            {
-                GameComponent component = components[i] as GameComponent;
-                if (component != null && component.Enabled)
-                {
-                    component.Update(gameTime);
-                }
-            }
         }
 
         protected virtual void Draw(GameTime gameTime)

@@ -5,32 +5,17 @@ namespace Microsoft.Xna.Framework
 {
     public interface IGameComponent
     {
-        void Initialize();
     }
 
+    // No component in the game initializes or updates anything, so Game calls neither.
     public class GameComponent : IGameComponent
     {
-        private bool enabled = true;
-
         public GameComponent(Game game)
         {
         }
-
-        public bool Enabled
-        {
-            get { return enabled; }
-        }
-
-        public virtual void Initialize()
-        {
-        }
-
-        public virtual void Update(GameTime gameTime)
-        {
-        }
     }
 
-    // Collection gives Add, Count, the indexer and foreach.
+    // Collection gives Add.
     public sealed class GameComponentCollection : Collection<IGameComponent>
     {
     }

@@ -7,7 +7,7 @@ namespace Microsoft.Xna.Framework
     {
         private TimeSpan elapsedGameTime;
 
-        internal GameTime(TimeSpan elapsedGameTime, TimeSpan totalGameTime)
+        internal GameTime(TimeSpan elapsedGameTime)
         {
             this.elapsedGameTime = elapsedGameTime;
         }

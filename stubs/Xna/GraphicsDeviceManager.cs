@@ -6,12 +6,12 @@ namespace Microsoft.Xna.Framework
     public class GraphicsDeviceManager
     {
         private GraphicsDevice graphicsDevice;
-        // XNA's default back buffer is 800 by 600.
-        public int PreferredBackBufferWidth = 800;
-        public int PreferredBackBufferHeight = 600;
+        // The game sets both before Run.
+        public int PreferredBackBufferWidth;
+        public int PreferredBackBufferHeight;
         // Kept and never read: there is no real device to choose.
-        public DepthFormat PreferredDepthStencilFormat = DepthFormat.Depth24;
-        public ShaderProfile MinimumPixelShaderProfile = ShaderProfile.PS_1_1;
+        public DepthFormat PreferredDepthStencilFormat;
+        public ShaderProfile MinimumPixelShaderProfile;
 
         public GraphicsDeviceManager(Game game)
         {

@@ -12,8 +12,8 @@ namespace AvatarHotDog.Tests
         {
             // Only pad One mashes, so it eats the most.
             string output = GameRunner.Run(TwoReady + "Start\n" + GameRunner.Repeat("A B X Y LeftTrigger\nRightTrigger\n", 1500));
-            Assert.Contains("frame 4: Textures/SignInBackground | \"Press A to join\"", output);
-            Assert.Contains("Textures/SignInBackground | \"Ready\" | \"Press A to join\" | Textures/PlayerSelectPressStart", output);
+            Assert.Contains("frame 4: Textures/SignInBackground | \"Press A to join\" | \"Press A to join\" | \"Press A to join\" | \"Press A to join\"", output);
+            Assert.Contains("Textures/SignInBackground | \"Ready\" | \"Ready\" | \"Press A to join\" | \"Press A to join\" | Textures/PlayerSelectPressStart", output);
             Assert.Contains("\"MultiPlayer\" | Textures/RightVrs0", output);
             Assert.Contains("Textures/WaterFight1", output);
             Assert.Contains("Textures/GameOverHappy", output);
@@ -27,9 +27,9 @@ namespace AvatarHotDog.Tests
         {
             string output = GameRunner.Run("\nStart\nDPadRight\nA\n\nP2:A\n\nP2:A\n\nB\n\nP2:B\n\nP2:B\n\n").Replace("\r", "");
             // B on pad One leaves nothing while pad Two is in.
-            Assert.Contains("frame 8: Textures/SignInBackground | \"Press A to join\" | \"Ready\"\n"
-                + "frame 12: Textures/SignInBackground | \"Press A to join\" | \"Press A when ready\"\n"
-                + "frame 14: Textures/SignInBackground | \"Press A to join\"\n", output);
+            Assert.Contains("frame 8: Textures/SignInBackground | \"Press A to join\" | \"Ready\" | \"Press A to join\" | \"Press A to join\"\n"
+                + "frame 12: Textures/SignInBackground | \"Press A to join\" | \"Press A when ready\" | \"Press A to join\" | \"Press A to join\"\n"
+                + "frame 14: Textures/SignInBackground | \"Press A to join\" | \"Press A to join\" | \"Press A to join\" | \"Press A to join\"\n", output);
             Assert.Same(Game1.MainGameScreen, Game1.GameScreenStack.Peek());
 
             GameRunner.Run("\nStart\nDPadRight\nA\n\nB\n\n");

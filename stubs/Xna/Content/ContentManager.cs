@@ -58,17 +58,8 @@ namespace Microsoft.Xna.Framework.Content
             if (type == typeof(Texture2D))
             {
                 // Width and height are the big-endian ints at bytes 16..23 of a PNG file.
-                byte[] header = new byte[24];
-                int read;
-                using (FileStream stream = File.OpenRead(file))
-                {
-                    read = stream.Read(header, 0, header.Length);
-                }
-                if (read < header.Length || header[1] != 'P' || header[2] != 'N' || header[3] != 'G')
-                {
-                    throw new ContentLoadException("Error loading \"" + assetName + "\". " + file + " is not a PNG image.");
-                }
-                return new Texture2D(assetName, BigEndian(header, 16), BigEndian(header, 20));
+                byte[] png = File.ReadAllBytes(file);
+                return new Texture2D(assetName, BigEndian(png, 16), BigEndian(png, 20));
             }
             if (type == typeof(TextureCube))
             {

@@ -1,4 +1,5 @@
 // Stand-in of the XNA Framework 3.1: AvatarAnimation.
+// The clip lengths below are the stand-in's own figures, not XNA's; the eating rate depends on them.
 using System;
 using System.Collections.ObjectModel;
 
@@ -7,8 +8,6 @@ namespace Microsoft.Xna.Framework.GamerServices
     // Keeps time only: every bone stays at its bind pose.
     public class AvatarAnimation
     {
-        private static readonly ReadOnlyCollection<Matrix> boneTransforms = new ReadOnlyCollection<Matrix>(CreateIdentityBones());
-
         private readonly TimeSpan length;
 
         public AvatarAnimation(AvatarAnimationPreset animationPreset)
@@ -25,7 +24,7 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public ReadOnlyCollection<Matrix> BoneTransforms
         {
-            get { return boneTransforms; }
+            get { return AvatarRenderer.IdentityBones; }
         }
 
         // Moves on by elapsed; a looping clip wraps round, otherwise it stops at its end.
@@ -66,16 +65,6 @@ namespace Microsoft.Xna.Framework.GamerServices
                 default:
                     throw new ArgumentOutOfRangeException("preset");
             }
-        }
-
-        private static Matrix[] CreateIdentityBones()
-        {
-            Matrix[] bones = new Matrix[AvatarRenderer.BoneCount];
-            for (int i = 0; i < bones.Length; i++)
-            {
-                bones[i] = Matrix.Identity;
-            }
-            return bones;
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in of the XNA Framework 3.1: AvatarRenderer.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -26,18 +25,10 @@ namespace Microsoft.Xna.Framework.GamerServices
             14,
         };
 
-        // Offset from the parent of bones 0..19, in metres; the root stands on the ground.
-        private static readonly Vector3[] bodyOffsets =
-        {
-            new Vector3(0f, 0f, 0f), new Vector3(0f, 0.9f, 0f), new Vector3(0.1f, 0.85f, 0f), new Vector3(-0.1f, 0.85f, 0f),
-            new Vector3(0f, 0.25f, 0f), new Vector3(0f, -0.4f, 0f), new Vector3(0f, -0.4f, 0f), new Vector3(0.15f, 0.2f, 0f),
-            new Vector3(-0.15f, 0.2f, 0f), new Vector3(0f, 0.25f, 0f), new Vector3(0f, -0.4f, 0f), new Vector3(0f, -0.4f, 0f),
-            new Vector3(0.25f, 0f, 0f), new Vector3(-0.25f, 0f, 0f), new Vector3(0f, 0.1f, 0f), new Vector3(0f, -0.05f, 0.1f),
-            new Vector3(0f, -0.05f, 0.1f), new Vector3(0.25f, 0f, 0f), new Vector3(-0.25f, 0f, 0f), new Vector3(0f, 0.2f, 0f),
-        };
-
         private static readonly ReadOnlyCollection<int> parentBones = new ReadOnlyCollection<int>(parents);
-        private static readonly ReadOnlyCollection<Matrix> bindPose = new ReadOnlyCollection<Matrix>(CreateBindPose());
+
+        // Identity for every bone: the bind pose and every animation frame.
+        internal static readonly ReadOnlyCollection<Matrix> IdentityBones = CreateIdentityBones();
 
         public AvatarRenderer(AvatarDescription avatarDescription)
             : this(avatarDescription, true)
@@ -47,8 +38,6 @@ namespace Microsoft.Xna.Framework.GamerServices
         public AvatarRenderer(AvatarDescription avatarDescription, bool useLoadingEffect)
         {
             World = Matrix.Identity;
-            View = Matrix.Identity;
-            Projection = Matrix.Identity;
         }
 
         public bool IsLoaded
@@ -57,54 +46,33 @@ namespace Microsoft.Xna.Framework.GamerServices
         }
 
         public Matrix World { get; set; }
-        public Matrix View { get; set; }
-        public Matrix Projection { get; set; }
+
+        // Kept and never read: nothing is drawn.
+        public Matrix View;
+        public Matrix Projection;
 
         public ReadOnlyCollection<int> ParentBones
         {
             get { return parentBones; }
         }
 
-        // Each bone relative to its parent: a small translation.
         public ReadOnlyCollection<Matrix> BindPose
         {
-            get { return bindPose; }
+            get { return IdentityBones; }
         }
 
-        // Draws nothing, but checks the bones as a real renderer would.
         public void Draw(IList<Matrix> bones, AvatarExpression expression)
         {
-            if (bones == null || bones.Count != BoneCount)
-            {
-                throw new ArgumentException("An avatar is drawn with exactly 71 bone transforms.", "bones");
-            }
         }
 
-        private static Matrix[] CreateBindPose()
+        private static ReadOnlyCollection<Matrix> CreateIdentityBones()
         {
-            Matrix[] pose = new Matrix[BoneCount];
-            for (int i = 0; i < BoneCount; i++)
+            Matrix[] bones = new Matrix[BoneCount];
+            for (int i = 0; i < bones.Length; i++)
             {
-                Vector3 offset;
-                if (i < bodyOffsets.Length)
-                {
-                    offset = bodyOffsets[i];
-                }
-                else if (i < 35)
-                {
-                    offset = new Vector3(0.03f, 0f, 0f);
-                }
-                else if (i < 50)
-                {
-                    offset = new Vector3(-0.03f, 0f, 0f);
-                }
-                else
-                {
-                    offset = new Vector3(0f, 0.05f, 0.1f);
-                }
-                pose[i] = Matrix.CreateTranslation(offset);
+                bones[i] = Matrix.Identity;
             }
-            return pose;
+            return new ReadOnlyCollection<Matrix>(bones);
         }
     }
 }

@@ -5,13 +5,11 @@ namespace Microsoft.Xna.Framework.Graphics
 {
     public enum DepthFormat
     {
-        Depth24,
         Depth24Stencil8,
     }
 
     public enum ShaderProfile
     {
-        PS_1_1,
         PS_2_0,
     }
 
@@ -61,7 +59,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public enum VertexElementFormat
     {
-        Vector2,
         Vector3,
     }
 
@@ -73,7 +70,5 @@ namespace Microsoft.Xna.Framework.Graphics
     public enum VertexElementUsage
     {
         Position,
-        Normal,
-        TextureCoordinate,
     }
 }

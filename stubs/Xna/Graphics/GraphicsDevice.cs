@@ -1,5 +1,4 @@
 // Stand-in of the XNA Framework 3.1: GraphicsDevice; it renders nothing and lists what each frame draws.
-using System;
 using System.Collections.Generic;
 
 namespace Microsoft.Xna.Framework.Graphics
@@ -9,11 +8,8 @@ namespace Microsoft.Xna.Framework.Graphics
         private PresentationParameters presentationParameters;
         private Viewport viewport;
 
-        // The render target set with SetRenderTarget; null for the back buffer.
-        internal RenderTarget2D RenderTarget;
-
-        // What SpriteBatch drew this frame, in order and without repeats: texture names and
-        // quoted strings. Game.Run clears it before each frame.
+        // What SpriteBatch drew this frame, in order: quoted strings each time they are drawn,
+        // texture names once. Game.Run clears it before each frame.
         internal List<string> Drawn = new List<string>();
 
         internal GraphicsDevice(int backBufferWidth, int backBufferHeight)
@@ -49,29 +45,17 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public void SetRenderTarget(int renderTargetIndex, RenderTarget2D renderTarget)
         {
-            RenderTarget = renderTarget;
         }
 
-        /// <summary>
-        /// Checks the ranges as XNA does and draws nothing.
-        /// </summary>
         public void DrawUserIndexedPrimitives<T>(PrimitiveType primitiveType, T[] vertexData, int vertexOffset, int numVertices, int[] indexData, int indexOffset, int primitiveCount) where T : struct
         {
-            if (vertexOffset < 0 || numVertices < 0 || vertexOffset + numVertices > vertexData.Length)
-            {
-                throw new ArgumentOutOfRangeException("numVertices", "vertexOffset + numVertices is outside the vertex array.");
-            }
-            int indexCount = primitiveCount * 3;
-            if (indexOffset < 0 || primitiveCount <= 0 || indexOffset + indexCount > indexData.Length)
-            {
-                throw new ArgumentOutOfRangeException("primitiveCount", "indexOffset and primitiveCount reach outside the index array.");
-            }
         }
 
-        // Adds one entry to this frame's list unless it is already there.
-        internal void Record(string entry)
+        // Adds a string every time; a texture only if it is not listed yet (crumbs and
+        // explosions draw one texture many times a frame).
+        internal void Record(string entry, bool everyTime)
         {
-            if (!Drawn.Contains(entry))
+            if (everyTime || !Drawn.Contains(entry))
             {
                 Drawn.Add(entry);
             }

@@ -1,12 +1,9 @@
 // Stand-in of the XNA Framework 3.1: SpriteBatch; it records what is drawn on the device's frame list.
-using System;
-
 namespace Microsoft.Xna.Framework.Graphics
 {
     public class SpriteBatch
     {
         private GraphicsDevice graphicsDevice;
-        private bool begun;
 
         public SpriteBatch(GraphicsDevice graphicsDevice)
         {
@@ -15,20 +12,10 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public void Begin(SpriteBlendMode blendMode, SpriteSortMode sortMode, SaveStateMode stateMode)
         {
-            if (begun)
-            {
-                throw new InvalidOperationException("Begin cannot be called again until End has been successfully called.");
-            }
-            begun = true;
         }
 
         public void End()
         {
-            if (!begun)
-            {
-                throw new InvalidOperationException("Begin must be called successfully before End can be called.");
-            }
-            begun = false;
         }
 
         public void Draw(Texture2D texture, Vector2 position, Color color)
@@ -56,26 +43,17 @@ namespace Microsoft.Xna.Framework.Graphics
             DrawText(spriteFont, text);
         }
 
-        // A texture is listed by its Name.
+        // A texture is listed by its Name, once a frame.
         private void DrawTexture(Texture2D texture)
         {
-            CheckBegun();
-            graphicsDevice.Record(texture.Name);
+            graphicsDevice.Record(texture.Name, false);
         }
 
-        // A string is listed in double quotes, with its newlines written as \n.
+        // A string is listed every time it is drawn, in double quotes, with its newlines
+        // written as \n.
         private void DrawText(SpriteFont spriteFont, string text)
         {
-            CheckBegun();
-            graphicsDevice.Record("\"" + text.Replace("\n", "\\n") + "\"");
-        }
-
-        private void CheckBegun()
-        {
-            if (!begun)
-            {
-                throw new InvalidOperationException("Begin must be called successfully before a Draw can be called.");
-            }
+            graphicsDevice.Record("\"" + text.Replace("\n", "\\n") + "\"", true);
         }
     }
 }

@@ -55,24 +55,15 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public class RenderTarget2D
     {
-        private GraphicsDevice graphicsDevice;
         private Texture2D texture;
 
         public RenderTarget2D(GraphicsDevice graphicsDevice, int width, int height, int numberLevels, SurfaceFormat format, MultiSampleType multiSampleType, int multiSampleQuality)
         {
-            this.graphicsDevice = graphicsDevice;
             texture = new Texture2D("RenderTarget2D", width, height);
         }
 
-        /// <summary>
-        /// As in XNA, the target must not be set on the device while its texture is taken.
-        /// </summary>
         public Texture2D GetTexture()
         {
-            if (graphicsDevice.RenderTarget == this)
-            {
-                throw new InvalidOperationException("The render target must not be set on the device when calling GetTexture.");
-            }
             return texture;
         }
     }

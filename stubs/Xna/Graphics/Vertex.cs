@@ -21,11 +21,7 @@ namespace Microsoft.Xna.Framework.Graphics
         public Vector3 Normal;
         public Vector2 TextureCoordinate;
 
-        public static readonly VertexElement[] VertexElements = new VertexElement[]
-        {
-            new VertexElement(0, 0, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Position, 0),
-            new VertexElement(0, 12, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Normal, 0),
-            new VertexElement(0, 24, VertexElementFormat.Vector2, VertexElementMethod.Default, VertexElementUsage.TextureCoordinate, 0),
-        };
+        // Empty: only PrimitiveRectangle, which is never built, reads it.
+        public static readonly VertexElement[] VertexElements = new VertexElement[0];
     }
 }

@@ -6,14 +6,10 @@ namespace Microsoft.Xna.Framework.Input
     [Flags]
     public enum Buttons
     {
-        DPadUp = 1,
-        DPadDown = 2,
         DPadLeft = 4,
         DPadRight = 8,
         Start = 16,
         Back = 32,
-        LeftStick = 64,
-        RightStick = 128,
         LeftShoulder = 256,
         RightShoulder = 512,
         A = 4096,
@@ -23,12 +19,6 @@ namespace Microsoft.Xna.Framework.Input
         LeftThumbstickLeft = 2097152,
         RightTrigger = 4194304,
         LeftTrigger = 8388608,
-        RightThumbstickUp = 16777216,
-        RightThumbstickDown = 33554432,
-        RightThumbstickRight = 67108864,
-        RightThumbstickLeft = 134217728,
-        LeftThumbstickUp = 268435456,
-        LeftThumbstickDown = 536870912,
         LeftThumbstickRight = 1073741824,
     }
 
@@ -40,9 +30,14 @@ namespace Microsoft.Xna.Framework.Input
 
     public static class GamePad
     {
-        // All four pads are always connected.
+        // A pad is connected unless the script pulls it out; a pulled-out pad, as in XNA, reads
+        // as not connected with no button down.
         public static GamePadState GetState(PlayerIndex playerIndex)
         {
+            if (InputScript.Unplugged[(int)playerIndex])
+            {
+                return new GamePadState();
+            }
             return new GamePadState(InputScript.Pads[(int)playerIndex]);
         }
     }
@@ -68,28 +63,9 @@ namespace Microsoft.Xna.Framework.Input
             get { return new GamePadButtons(buttons); }
         }
 
-        // A held direction reads 1 on its axis; Up is +Y.
-        public GamePadThumbSticks ThumbSticks
-        {
-            get
-            {
-                Vector2 left = new Vector2(Axis(Input.Buttons.LeftThumbstickRight, Input.Buttons.LeftThumbstickLeft),
-                    Axis(Input.Buttons.LeftThumbstickUp, Input.Buttons.LeftThumbstickDown));
-                Vector2 right = new Vector2(Axis(Input.Buttons.RightThumbstickRight, Input.Buttons.RightThumbstickLeft),
-                    Axis(Input.Buttons.RightThumbstickUp, Input.Buttons.RightThumbstickDown));
-                return new GamePadThumbSticks(left, right);
-            }
-        }
-
-        // A held trigger reads 1.
-        public GamePadTriggers Triggers
-        {
-            get
-            {
-                return new GamePadTriggers(IsButtonDown(Input.Buttons.LeftTrigger) ? 1f : 0f,
-                    IsButtonDown(Input.Buttons.RightTrigger) ? 1f : 0f);
-            }
-        }
+        // Sticks and triggers always read 0: only never-called code reads them.
+        public GamePadThumbSticks ThumbSticks { get; }
+        public GamePadTriggers Triggers { get; }
 
         public bool IsButtonDown(Buttons button)
         {
@@ -99,11 +75,6 @@ namespace Microsoft.Xna.Framework.Input
         public bool IsButtonUp(Buttons button)
         {
             return (buttons & button) != button;
-        }
-
-        private float Axis(Buttons positive, Buttons negative)
-        {
-            return (IsButtonDown(positive) ? 1f : 0f) - (IsButtonDown(negative) ? 1f : 0f);
         }
     }
 
@@ -124,45 +95,13 @@ namespace Microsoft.Xna.Framework.Input
 
     public struct GamePadThumbSticks
     {
-        private Vector2 left;
-        private Vector2 right;
-
-        internal GamePadThumbSticks(Vector2 left, Vector2 right)
-        {
-            this.left = left;
-            this.right = right;
-        }
-
-        public Vector2 Left
-        {
-            get { return left; }
-        }
-
-        public Vector2 Right
-        {
-            get { return right; }
-        }
+        public Vector2 Left { get; }
+        public Vector2 Right { get; }
     }
 
     public struct GamePadTriggers
     {
-        private float left;
-        private float right;
-
-        internal GamePadTriggers(float left, float right)
-        {
-            this.left = left;
-            this.right = right;
-        }
-
-        public float Left
-        {
-            get { return left; }
-        }
-
-        public float Right
-        {
-            get { return right; }
-        }
+        public float Left { get; }
+        public float Right { get; }
     }
 }

@@ -11,16 +11,19 @@ namespace Microsoft.Xna.Framework.Input
     /// "[N] token token ..." holds those controls for N frames (default 1; "[N]" alone is N idle
     /// frames) and an empty line is one idle frame. A token is a Buttons name for pad One ("A"),
     /// "P2:", "P3:" or "P4:" and a Buttons name for those pads ("P2:A"), or "Key:" and a Keys
-    /// name ("Key:Enter"). "#" starts a comment; a line holding only a comment is no frame at
-    /// all, so scripts can be annotated without shifting frame numbers.
+    /// name ("Key:Enter"); "Unplugged" ("P2:Unplugged") pulls that pad out for the line's
+    /// frames. "#" starts a comment; a line holding only a comment is no frame at all, so
+    /// scripts can be annotated without shifting frame numbers.
     /// </summary>
     internal static class InputScript
     {
         private static TextReader reader;
         private static int framesLeft;
 
-        // Held buttons of pads One to Four, and the held keys, for the current frame.
+        // Held buttons and pulled-out pads of pads One to Four, and the held keys, for the
+        // current frame.
         internal static Buttons[] Pads = new Buttons[4];
+        internal static bool[] Unplugged = new bool[4];
         internal static List<Keys> HeldKeys = new List<Keys>();
 
         internal static void Reset(TextReader input)
@@ -28,6 +31,7 @@ namespace Microsoft.Xna.Framework.Input
             reader = input;
             framesLeft = 0;
             Pads = new Buttons[4];
+            Unplugged = new bool[4];
             HeldKeys = new List<Keys>();
         }
 
@@ -47,6 +51,7 @@ namespace Microsoft.Xna.Framework.Input
                 if (line == null)
                 {
                     Pads = new Buttons[4];
+                    Unplugged = new bool[4];
                     HeldKeys = new List<Keys>();
                     return false;
                 }
@@ -65,10 +70,11 @@ namespace Microsoft.Xna.Framework.Input
             }
         }
 
-        // Sets Pads and HeldKeys from the line and returns how many frames it lasts.
+        // Sets Pads, Unplugged and HeldKeys from the line and returns how many frames it lasts.
         private static int ParseLine(string text, string line)
         {
             Buttons[] pads = new Buttons[4];
+            bool[] unplugged = new bool[4];
             List<Keys> keys = new List<Keys>();
             int count = 1;
             string[] tokens = text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
@@ -86,17 +92,27 @@ namespace Microsoft.Xna.Framework.Input
                 {
                     keys.Add(ParseName<Keys>(token.Substring(4), token, line));
                 }
-                else if (token.StartsWith("P2:") || token.StartsWith("P3:") || token.StartsWith("P4:"))
-                {
-                    int pad = token[1] - '1';
-                    pads[pad] |= ParseName<Buttons>(token.Substring(3), token, line);
-                }
                 else
                 {
-                    pads[0] |= ParseName<Buttons>(token, token, line);
+                    int pad = 0;
+                    string name = token;
+                    if (token.StartsWith("P2:") || token.StartsWith("P3:") || token.StartsWith("P4:"))
+                    {
+                        pad = token[1] - '1';
+                        name = token.Substring(3);
+                    }
+                    if (name == "Unplugged")
+                    {
+                        unplugged[pad] = true;
+                    }
+                    else
+                    {
+                        pads[pad] |= ParseName<Buttons>(name, token, line);
+                    }
                 }
             }
             Pads = pads;
+            Unplugged = unplugged;
             HeldKeys = keys;
             return count;
         }

@@ -1,6 +1,4 @@
 // Stand-in of the XNA Framework 3.1: Quaternion.
-using System;
-
 namespace Microsoft.Xna.Framework
 {
     public struct Quaternion
@@ -18,20 +16,10 @@ namespace Microsoft.Xna.Framework
             W = w;
         }
 
-        // Roll about Z, then pitch about X, then yaw about Y.
+        // No rotation: only SkyBox.Rotate, which is never called, asks for one.
         public static Quaternion CreateFromYawPitchRoll(float yaw, float pitch, float roll)
         {
-            float sr = (float)Math.Sin(roll * 0.5f);
-            float cr = (float)Math.Cos(roll * 0.5f);
-            float sp = (float)Math.Sin(pitch * 0.5f);
-            float cp = (float)Math.Cos(pitch * 0.5f);
-            float sy = (float)Math.Sin(yaw * 0.5f);
-            float cy = (float)Math.Cos(yaw * 0.5f);
-            return new Quaternion(
-                cy * sp * cr + sy * cp * sr,
-                sy * cp * cr - cy * sp * sr,
-                cy * cp * sr - sy * sp * cr,
-                cy * cp * cr + sy * sp * sr);
+            return new Quaternion(0f, 0f, 0f, 1f);
         }
     }
 }

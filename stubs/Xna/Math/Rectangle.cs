@@ -1,21 +1,13 @@
 // Stand-in of the XNA Framework 3.1: Rectangle.
 namespace Microsoft.Xna.Framework
 {
+    // Holds nothing: the game only makes rectangles and hands them to SpriteBatch.Draw.
     public struct Rectangle
     {
-        public int X;
-        public int Y;
-        public int Width;
-        public int Height;
-
-        public static readonly Rectangle Empty = new Rectangle(0, 0, 0, 0);
+        public static readonly Rectangle Empty = new Rectangle();
 
         public Rectangle(int x, int y, int width, int height)
         {
-            X = x;
-            Y = y;
-            Width = width;
-            Height = height;
         }
     }
 }

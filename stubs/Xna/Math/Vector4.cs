@@ -1,19 +1,8 @@
 // Stand-in of the XNA Framework 3.1: Vector4.
 namespace Microsoft.Xna.Framework
 {
+    // Holds nothing: only Color.ToVector4 makes one, for EffectParameter.SetValue, which drops it.
     public struct Vector4
     {
-        public float X;
-        public float Y;
-        public float Z;
-        public float W;
-
-        public Vector4(float x, float y, float z, float w)
-        {
-            X = x;
-            Y = y;
-            Z = z;
-            W = w;
-        }
     }
 }

@@ -10,17 +10,9 @@ namespace Microsoft.Xna.Framework.Graphics
         public float MinDepth { get; set; }
         public float MaxDepth { get; set; }
 
-        // Width / Height, or 0 while either is 0.
         public float AspectRatio
         {
-            get
-            {
-                if (Width == 0 || Height == 0)
-                {
-                    return 0f;
-                }
-                return (float)Width / (float)Height;
-            }
+            get { return (float)Width / (float)Height; }
         }
 
         // World to screen pixels: x grows to the right, y downwards, z in MinDepth..MaxDepth.

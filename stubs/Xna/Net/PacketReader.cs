@@ -1,11 +1,12 @@
-// Stand-in of the XNA Framework 3.1: PacketReader, a BinaryReader over a memory stream.
+// Stand-in of the XNA Framework 3.1: PacketReader.
 using System.IO;
 
 namespace Microsoft.Xna.Framework.Net
 {
+    // Never created: only Highscore.Read names it, and nothing calls that.
     public class PacketReader : BinaryReader
     {
-        public PacketReader() : base(new MemoryStream())
+        private PacketReader() : base(Stream.Null)
         {
         }
     }

@@ -1,11 +1,12 @@
-// Stand-in of the XNA Framework 3.1: PacketWriter, a BinaryWriter over a memory stream.
+// Stand-in of the XNA Framework 3.1: PacketWriter.
 using System.IO;
 
 namespace Microsoft.Xna.Framework.Net
 {
+    // Never created: only Highscore.Write names it, and nothing calls that.
     public class PacketWriter : BinaryWriter
     {
-        public PacketWriter() : base(new MemoryStream())
+        private PacketWriter()
         {
         }
     }
