@@ -63,6 +63,8 @@ namespace AvatarHotDog
                 CountDownCount = 500;
                 // A duel left unfinished by a quit must not carry its jug into this round.
                 ResetWaterMode();
+                // The spinning button is shared by every mode, so it is set to this mode's button.
+                Game1.GameHelper.SpinningButton.ActiveIndex = Array.IndexOf(ButtonOrder, ActiveButton);
             }
         }
 

@@ -149,6 +149,16 @@ namespace AvatarHotDog
         //Update camera
         MainGame.GameCamera.Update();
 
+        if (Game1.GameHelper.CheckInput(Buttons.B))
+        {
+            // Backing out is only allowed when nobody was signed in before this frame's boxes
+            // update, so B can still reach a signed-in player's box.
+            if (!SomeoneSignedIn)
+            {
+                Game1.LastScreen();
+            }
+        }
+
         // These flags are rebuilt from the boxes every frame. Draw reads the values left by the
         // last Update.
         SomeoneSignedIn = false;
@@ -163,15 +173,6 @@ namespace AvatarHotDog
                 SomeoneSignedIn = true;
                 //Assume we can start the game... if even one of the people signed in is not ready, then we cannot proceed
                 StartGame = true;
-            }
-        }
-        if (Game1.GameHelper.CheckInput(Buttons.B))
-        {
-            // Backing out is only allowed when nobody is signed in, so B can still reach a
-            // signed-in player's box.
-            if (!SomeoneSignedIn)
-            {
-                Game1.LastScreen();
             }
         }
 

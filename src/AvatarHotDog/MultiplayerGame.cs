@@ -12,7 +12,7 @@ namespace AvatarHotDog
 {
     public class MultiplayerGame : BasicGame
     {
-        List<AvatarPlayer> Players;
+        public List<AvatarPlayer> Players;
         int NumSignedIn;
         public double GameTimer = 0;//Countdown Timer during regular game play
         int Level = 0;
