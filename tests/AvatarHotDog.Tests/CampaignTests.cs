@@ -32,10 +32,24 @@ namespace AvatarHotDog.Tests
         }
 
         [Fact]
-        public void BackPausesThenAResumesAndXQuitsToTheMenu()
+        public void OnlyTheShownButtonEats()
         {
-            string output = GameRunner.Run("\nStart\nA\n[700]\nBack\n[70]\nA\n[10]\nStart\n[70]\nX\n[5]\n");
-            Assert.Contains("Textures/PauseScreen", output);
+            // A is shown for at least the first two seconds of a round.
+            GameRunner.Run("\nStart\nA\n[500]\n" + GameRunner.Repeat("B\n\n", 55));
+            Assert.Equal(0, Game1.Campaign.Players[0].NumberHotDogsEaten);
+            GameRunner.Run("\nStart\nA\n[500]\n" + GameRunner.Repeat("A\n\n", 55));
+            Assert.True(Game1.Campaign.Players[0].NumberHotDogsEaten > 0);
+        }
+
+        [Fact]
+        public void BackOrAPulledPadPausesThenAResumesAndXQuitsToTheMenu()
+        {
+            string output = GameRunner.Run("\nStart\nA\n[700]\nBack\n[70]\nA\n[70]\nUnplugged\n[70]\nX\n[5]\n").Replace("\r", "");
+            Assert.Matches("frame 704: [^\n]*Textures/PauseScreen\n", output);
+            // A brings the round back and its timer runs on.
+            Assert.Contains("frame 775: \"26\"", output);
+            Assert.Matches("frame 8..: (Textures/Mash \\| )?\"25\"", output);
+            Assert.Matches("frame 846: [^\n]*Textures/PauseScreen\n", output);
             Assert.Same(Game1.MainMenuScreen, Game1.GameScreenStack.Peek());
         }
 
