@@ -364,26 +364,25 @@ namespace AvatarHotDog
 
                 //See if we have pressed the button
                 Ticks.Insert(0, LastPressed);
-                // Inserting at 0 and then removing index 2 always leaves exactly two entries.
-                // Ticks[2] is read next, so this only works while Ticks holds three items
-                // beforehand, as ResetPlayer sets up.
-                Ticks.RemoveAt(2);
+                // Inserting at 0 and then removing index 3 drops the oldest interval, so Ticks
+                // keeps the last three. This only works while Ticks holds three items beforehand,
+                // as ResetPlayer sets up.
+                Ticks.RemoveAt(3);
                 LastPressed = 0;
-                // The divide binds only to Ticks[2], so this is Ticks[0] + Ticks[1] + Ticks[2]/3,
-                // not a mean. After a reset (three entries of 1000000) and a press at LastPressed
-                // 1000000, it gives 1000000 + 1000000 + 333333 = 2333333.
-                TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
-                // Speed scales inversely with the press interval. With TickAverage 2333333:
-                // 2000000 * (1666666 / 2333333) ≈ 1428571 ticks of animation per frame. A
+                // The mean of the last three intervals. After a reset (three entries of 1000000)
+                // and a press at LastPressed 400000, it gives 2400000 / 3 = 800000.
+                TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
+                // Speed scales inversely with the press interval. With TickAverage 800000:
+                // 2000000 * (1666666 / 800000) ≈ 4166665 ticks of animation per frame. A
                 // TickAverage of zero gives an infinite float, so the cast result is undefined.
                 AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage));
             }
             else if (LastPressed > 6000000)
             {
                 Ticks.Insert(0, LastPressed);
-                Ticks.RemoveAt(2);
+                Ticks.RemoveAt(3);
                 LastPressed = 0;
-                TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
+                TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
                 AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage))/10;
             }
             // 5900000 sits just under the 6000000 idle cutoff. Any average this large switches to
@@ -408,9 +407,9 @@ namespace AvatarHotDog
                 //See if we have pressed the button
                 AITickCount = DetermineAIAbility();
                 Ticks.Insert(0, LastPressed);
-                Ticks.RemoveAt(2);
+                Ticks.RemoveAt(3);
                 LastPressed = 0;
-                TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
+                TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
                 AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage));
             }
 
@@ -581,9 +580,9 @@ namespace AvatarHotDog
                 {
                     MoveJugCloserToPlayer();
                     Ticks.Insert(0, LastPressed);
-                    Ticks.RemoveAt(2);
+                    Ticks.RemoveAt(3);
                     LastPressed = 0;
-                    TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
+                    TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
                     // Water speeds are a third of the eating rate, and a fifth after a timeout, so
                     // the clap stays slower than eating.
                     AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage)) / 3;
@@ -596,9 +595,9 @@ namespace AvatarHotDog
                 {
                     MoveJugCloserToPlayer();
                     Ticks.Insert(0, LastPressed);
-                    Ticks.RemoveAt(2);
+                    Ticks.RemoveAt(3);
                     LastPressed = 0;
-                    TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
+                    TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
                     AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage)) / 3;
                 }
                 LeftTriggerLast = false;
@@ -607,9 +606,9 @@ namespace AvatarHotDog
             {
 
                 Ticks.Insert(0, LastPressed);
-                Ticks.RemoveAt(2);
+                Ticks.RemoveAt(3);
                 LastPressed = 0;
-                TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
+                TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
                 AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage)) / 5;
                 
             }
@@ -669,7 +668,7 @@ namespace AvatarHotDog
         private void UpdateWaterGameAI(GameTime gameTime)
         {
             AIDipCount--;
-            if (AIDipAmount <0)
+            if (AIDipCount < 0)
             {
                 AIDipAmount *= -1;
                 AIDipCount = Rand.Next(50, 200);
@@ -678,16 +677,17 @@ namespace AvatarHotDog
             if (AIWaterCount < 0)
             {
                 
-                // The AI pulls every DetermineAIAbility()+2 frames, so a higher difficulty pulls
-                // more often. AITickCount is also reset here, which affects eating later.
+                // The AI pulls every DetermineAIAbility()+AIDipAmount frames, the dip flipping
+                // between 2 and -2 every 50..199 frames, so a higher difficulty pulls more often.
+                // AITickCount is also reset here, which affects eating later.
                 AIWaterCount = DetermineAIAbility()+AIDipAmount;
                 MoveJugCloserToPlayer();
                 AITickCount = DetermineAIAbility() + AIDipAmount;
                 //See if we have pressed the button
                 Ticks.Insert(0, LastPressed);
-                Ticks.RemoveAt(2);
+                Ticks.RemoveAt(3);
                 LastPressed = 0;
-                TickAverage = Ticks[0] + Ticks[1] + Ticks[2] / 3;
+                TickAverage = (Ticks[0] + Ticks[1] + Ticks[2]) / 3;
                 AnimationSpeed = (long)(TopAnimationSpeed * ((float)FastestTimeEver / TickAverage));
             }
             LastPressed += gameTime.ElapsedGameTime.Ticks;

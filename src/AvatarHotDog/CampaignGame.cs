@@ -115,15 +115,18 @@ namespace AvatarHotDog
 
         public override void Update(GameTime gameTime)
         {
-            // While the guide is open the game is held in Paused. NumSignedIn is only updated once
-            // the guide closes, so the avatar keeps reloading every update for as long as the
-            // sign-in count differs.
+            // While the guide is open the game is held, and play is paused, since A resumes into
+            // Playing. The avatar reloads once each time the sign-in count changes.
             if (Guide.IsVisible)
             {
-                GameState = BaseGameState.Paused;
+                if (GameState == BaseGameState.Playing)
+                {
+                    GameState = BaseGameState.Paused;
+                }
 
                 if (NumSignedIn != Gamer.SignedInGamers.Count)
                 {
+                    NumSignedIn = Gamer.SignedInGamers.Count;
                     Players[0].Discription = TryToLoadUserAvatar(Players[0].playerIndex);
                     Players[0].Renderer = new AvatarRenderer(Players[0].Discription);
                 }

@@ -54,14 +54,13 @@ namespace AvatarHotDog
 
         public void UpdateInput()
         {
-            // A sets Quit, and B, Back or keyboard B return to the previous screen. Both are
-            // checked in the same frame, so pressing A and B together does both.
+            // A sets Quit, and B, Back or keyboard B return to the previous screen. A is checked
+            // first, so pressing A and B together quits.
             if (Game1.GameHelper.CheckInput(Buttons.A))
                 {
                     Quit = true;
                 }
-
-                if (Game1.GameHelper.CheckInput(Buttons.Back) || Game1.GameHelper.CheckInput(Buttons.B) || Game1.GameHelper.CheckInput(Keys.B))
+                else if (Game1.GameHelper.CheckInput(Buttons.Back) || Game1.GameHelper.CheckInput(Buttons.B) || Game1.GameHelper.CheckInput(Keys.B))
                 {
                     Game1.LastScreen();
                 }

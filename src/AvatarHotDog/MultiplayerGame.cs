@@ -70,12 +70,15 @@ namespace AvatarHotDog
 
         public override void Update(GameTime gameTime)
         {
-            // While the Guide is open the game is held paused. If the number of signed-in gamers
-            // has changed since the last unpaused frame, the match is left, because a player may
-            // have signed out.
+            // While the Guide is open the game is held, and play is paused, since A resumes into
+            // Playing. If the number of signed-in gamers has changed since the last unpaused
+            // frame, the match is left, because a player may have signed out.
             if (Guide.IsVisible)
             {
-                GameState = BaseGameState.Paused;
+                if (GameState == BaseGameState.Playing)
+                {
+                    GameState = BaseGameState.Paused;
+                }
                 
                 //Check to see if a player unsignied
                 if (Gamer.SignedInGamers.Count != NumSignedIn)

@@ -100,7 +100,7 @@ namespace AvatarHotDog {
             if (Game1.GameHelper.GS.Triggers.Left > 0) {
                 StartPos.Y += 0.05f;
             }
-            if (Game1.GameHelper.CheckInput(Buttons.LeftShoulder)) { StartPos.Y -= 0.05f; }
+            if (Game1.GameHelper.GS.IsButtonDown(Buttons.LeftShoulder)) { StartPos.Y -= 0.05f; }
             StartPos.Z += Game1.GameHelper.GS.ThumbSticks.Left.Y / 10;
         }
         public void Draw(AvatarCamera Camera)

@@ -68,12 +68,12 @@ namespace AvatarHotDog {
         public float GetAccurateHeight(ref Vector3 Position) {
             // Any position with Y at or below -1 reports height 0.
             if (Position.Y > -1) {
-                float x = Position.X - (int)Position.X;
-                float y = Position.Z - (int)Position.Z;
+                float x = Position.X - (float)System.Math.Floor(Position.X);
+                float y = Position.Z - (float)System.Math.Floor(Position.Z);
                 // This blends the cell with its diagonal neighbour using the fractional parts. For
-                // X 10.4 and Z 20.6, x is 0.4, y is 0.6 and index is 0.7, so the result is 70% of
+                // X 10.2 and Z 20.6, x is 0.2, y is 0.6 and index is 0.4, so the result is 40% of
                 // the way from [20,10] to [21,11].
-                float index = x + (y / 2);
+                float index = (x + y) / 2;
                 float height = MathHelper.Lerp(
                     terrain.heightMap[(int)MathHelper.Clamp(Position.Z, 0, 511), (int)MathHelper.Clamp(Position.X, 0, 511)],
                     terrain.heightMap[(int)MathHelper.Clamp(Position.Z + 1, 0, 511), (int)MathHelper.Clamp(Position.X + 1, 0, 511)],

@@ -57,6 +57,7 @@ namespace AvatarHotDog
 
                 if (NumSignedIn != Gamer.SignedInGamers.Count)
                 {
+                    NumSignedIn = Gamer.SignedInGamers.Count;
                     Players[0].Discription = Game1.Campaign.TryToLoadUserAvatar(Players[0].playerIndex);
                     Players[0].Renderer = new AvatarRenderer(Players[0].Discription);
                 }
