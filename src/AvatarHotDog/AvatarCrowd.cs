@@ -115,7 +115,7 @@ namespace AvatarHotDog
 
             if (Game1.GameHelper.GS.Triggers.Left > 0)
                 Pos.Y += 0.05f;
-            if (Game1.GameHelper.CheckInput(Buttons.LeftShoulder))
+            if (Game1.GameHelper.GS.IsButtonDown(Buttons.LeftShoulder))
                 Pos.Y -= 0.05f;
 
             Pos.Z += Game1.GameHelper.GS.ThumbSticks.Left.Y / 10;
@@ -124,7 +124,7 @@ namespace AvatarHotDog
 
             if (Game1.GameHelper.GS.Triggers.Right > 0)
                 Rot.Y += 0.05f;
-            if (Game1.GameHelper.CheckInput(Buttons.RightShoulder))
+            if (Game1.GameHelper.GS.IsButtonDown(Buttons.RightShoulder))
                 Rot.Y -= 0.05f;
 
             Rot.Z += Game1.GameHelper.GS.ThumbSticks.Right.Y / 10;

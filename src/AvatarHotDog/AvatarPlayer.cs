@@ -707,7 +707,7 @@ namespace AvatarHotDog
             {
                 PRS.Position.Y += 0.05f;
             }
-            if (Game1.GameHelper.CheckInput(Buttons.LeftShoulder))
+            if (Game1.GameHelper.GS.IsButtonDown(Buttons.LeftShoulder))
             {
                 PRS.Position.Y -= 0.05f;
             }
@@ -720,7 +720,7 @@ namespace AvatarHotDog
             {
                 PRS.Rotation.Y += 0.05f;
             }
-            if (Game1.GameHelper.CheckInput(Buttons.RightShoulder))
+            if (Game1.GameHelper.GS.IsButtonDown(Buttons.RightShoulder))
             {
                 PRS.Rotation.Y -= 0.05f;
             }
