@@ -62,7 +62,7 @@ namespace AvatarHotDog
         public void Update2dPos(Vector3 inPosition)
         {
             // Only X and Z change here. Height and rotation stay as they are.
-            Position.X += inPosition.X; ;
+            Position.X += inPosition.X;
             Position.Z += inPosition.Z;
             World = Matrix.CreateScale(Scale) *
              Matrix.CreateRotationX(Rotation.X) *

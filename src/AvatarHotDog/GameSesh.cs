@@ -117,7 +117,7 @@ namespace AvatarHotDog
                     // PlayGame is only reached with ActiveGame set, either here in the constructor
                     // or by the start code, which sets both together.
                     ActiveGame.Update(gameTime);
-                    Game1.Crowd.Update(gameTime, AvatarHotDog.MainGame.GameCamera);
+                    Game1.Crowd.Update(gameTime, MainGame.GameCamera);
                     break;
             }
         }

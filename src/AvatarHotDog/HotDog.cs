@@ -32,7 +32,7 @@ namespace AvatarHotDog
         /// Reset marks the piece in use, so InUse is cleared again afterwards and a new hot dog
         /// starts idle until one of the Reset methods launches it.
         /// </summary>
-        public HotDog(System.Random rand,Vector3 StartPos)
+        public HotDog(Random rand,Vector3 StartPos)
         {
             PRS = new PosRoScale();
             Reset(rand, StartPos);
@@ -74,7 +74,7 @@ namespace AvatarHotDog
             World = GetFromPRS(PRS);
         }
 
-        public void ResetWaterFall(System.Random rand, Vector3 StartPos)
+        public void ResetWaterFall(Random rand, Vector3 StartPos)
         {
             PRS.Position = StartPos;
             Bounds = new BoundingSphere(StartPos, 0.1f);
