@@ -49,8 +49,8 @@ namespace AvatarHotDog
             // rand.Next(-100, 100) gives -100 to 99, so the sideways speed is about ±0.0067 per
             // update. The upward speed is 0 to 399/15000, about 0.027, twice the normal launch
             // height range.
-            Velocity = new Vector3(((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(400) / Divider), ((float)rand.Next(-100, 100) / Divider));
-            RotationVelo = new Vector3(((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(-100, 100) / Divider));
+            Velocity = new Vector3(rand.Next(-100, 100) / Divider, rand.Next(400) / Divider, rand.Next(-100, 100) / Divider);
+            RotationVelo = new Vector3(rand.Next(-100, 100) / Divider, rand.Next(-100, 100) / Divider, rand.Next(-100, 100) / Divider);
             LifeTime = TotalLifeTime;
             InUse = true;
             HitTable = false;
@@ -66,8 +66,8 @@ namespace AvatarHotDog
             PRS.Rotation = new Vector3((float)rand.NextDouble() * MathHelper.TwoPi, (float)rand.NextDouble() * MathHelper.TwoPi, (float)rand.NextDouble() * MathHelper.TwoPi);
             // With a divider of 25000 the upward speed is at most 199/25000, about 0.008. Gravity
             // of 0.001 per update stops that rise within about 8 updates.
-            Velocity = new Vector3(((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(200) / Divider), ((float)rand.Next(-100, 100) / Divider));
-            RotationVelo = new Vector3(((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(-100, 100) / Divider));
+            Velocity = new Vector3(rand.Next(-100, 100) / Divider, rand.Next(200) / Divider, rand.Next(-100, 100) / Divider);
+            RotationVelo = new Vector3(rand.Next(-100, 100) / Divider, rand.Next(-100, 100) / Divider, rand.Next(-100, 100) / Divider);
             LifeTime = TotalLifeTime;
             InUse = true;
             HitTable = false;
@@ -82,8 +82,8 @@ namespace AvatarHotDog
             // The smallest divider gives the fastest spread, up to 199/5000, about 0.04 upward.
             float Divider = 5000f;
             PRS.Rotation = new Vector3((float)rand.NextDouble() * MathHelper.TwoPi, (float)rand.NextDouble() * MathHelper.TwoPi, (float)rand.NextDouble() * MathHelper.TwoPi);
-            Velocity = new Vector3(((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(200) / Divider), ((float)rand.Next(-100, 100) / Divider));
-            RotationVelo = new Vector3(((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(-100, 100) / Divider), ((float)rand.Next(-100, 100) / Divider));
+            Velocity = new Vector3(rand.Next(-100, 100) / Divider, rand.Next(200) / Divider, rand.Next(-100, 100) / Divider);
+            RotationVelo = new Vector3(rand.Next(-100, 100) / Divider, rand.Next(-100, 100) / Divider, rand.Next(-100, 100) / Divider);
             // This is a fixed 1000 and not TotalLifeTime. Nothing in this class ends a piece when
             // LifeTime reaches zero, only the floor check does.
             LifeTime = 1000;
