@@ -510,8 +510,7 @@ namespace AvatarHotDog
         #region Eating
         public void DrawHotdog(AvatarCamera Camera)
         {
-            Matrix World;
-            World = Matrix.CreateScale(HotDogScale) * Matrix.CreateRotationX(HotDogRotation.X) * Matrix.CreateRotationY(HotDogRotation.Y) * Matrix.CreateRotationZ(HotDogRotation.Z) * Matrix.CreateTranslation(HotDogPosition);
+            Matrix World = Matrix.CreateScale(HotDogScale) * Matrix.CreateRotationX(HotDogRotation.X) * Matrix.CreateRotationY(HotDogRotation.Y) * Matrix.CreateRotationZ(HotDogRotation.Z) * Matrix.CreateTranslation(HotDogPosition);
             
             foreach (ModelMesh mesh in GlobalModelLibrary.HotDog.Meshes)
             {
@@ -741,7 +740,6 @@ namespace AvatarHotDog
         {
             //Invaluable values!
             IList<Matrix> bindPose = renderer.BindPose;
-            IList<Matrix> thisframe = TransformsToUpdate;
             IList<int> parentBones = renderer.ParentBones;
 
             for (int i = 0; i < 71; i++)
@@ -750,7 +748,7 @@ namespace AvatarHotDog
                 // their parent's result already computed in this same pass.
                 Matrix parent = (parentBones[i] != -1) ? boneToUpdate[parentBones[i]] : renderer.World;
 
-                boneToUpdate[i] = thisframe[i] * bindPose[i] * parent;
+                boneToUpdate[i] = TransformsToUpdate[i] * bindPose[i] * parent;
             }
         }
 

@@ -32,8 +32,7 @@ namespace AvatarHotDog {
             terrain.LoadGraphicsContent(Graphics.GraphicsDevice, gridEffect, displacementTexture, displacementNormal, sandTexture, grassTexture, rockTexture, snowTexture);
             // The 0.5 scale is applied before placement, so the terrain is half size around
             // TerrainPosition.
-            Matrix TerrainWorld = Matrix.CreateScale(0.5f) * Matrix.CreateWorld(TerrainPosition, Vector3.Forward, Vector3.Up);
-            terrain.TerrainWorld = TerrainWorld;
+            terrain.TerrainWorld = Matrix.CreateScale(0.5f) * Matrix.CreateWorld(TerrainPosition, Vector3.Forward, Vector3.Up);
             // terrainHeight is the negated Y offset. For a Y of -5.5 it is 5.5.
             terrainHeight = -TerrainPosition.Y;
         }
@@ -48,8 +47,7 @@ namespace AvatarHotDog {
             else if (Game1.GameHelper.KS.IsKeyDown(Keys.Right)) { TerrainPosition.Z -= 0.1f; }
             if (Game1.GameHelper.KS.IsKeyDown(Keys.W)) { TerrainPosition.Y += 0.1f; }
             else if (Game1.GameHelper.KS.IsKeyDown(Keys.S)) { TerrainPosition.Y -= 0.1f; }
-            Matrix TerrainWorld = Matrix.CreateScale(0.5f) * Matrix.CreateWorld(TerrainPosition, Vector3.Forward, Vector3.Up);
-            terrain.TerrainWorld = TerrainWorld;
+            terrain.TerrainWorld = Matrix.CreateScale(0.5f) * Matrix.CreateWorld(TerrainPosition, Vector3.Forward, Vector3.Up);
             terrainHeight = -TerrainPosition.Y;
         }
         public void Draw(AvatarCamera Camera) {
@@ -60,10 +58,9 @@ namespace AvatarHotDog {
         /// applied. They are clamped to 1..511 and then truncated.
         /// </summary>
         public float GetHeight(ref Vector3 Pos) {
-            float height = terrain.heightMap[
+            return terrain.heightMap[
                 (int)MathHelper.Clamp(Pos.Z, 1, 511),
                 (int)MathHelper.Clamp(Pos.X, 1, 511)];
-            return height;
         }
         public float GetAccurateHeight(ref Vector3 Position) {
             // Any position with Y at or below -1 reports height 0.
@@ -74,11 +71,10 @@ namespace AvatarHotDog {
                 // X 10.2 and Z 20.6, x is 0.2, y is 0.6 and index is 0.4, so the result is 40% of
                 // the way from [20,10] to [21,11].
                 float index = (x + y) / 2;
-                float height = MathHelper.Lerp(
+                return MathHelper.Lerp(
                     terrain.heightMap[(int)MathHelper.Clamp(Position.Z, 0, 511), (int)MathHelper.Clamp(Position.X, 0, 511)],
                     terrain.heightMap[(int)MathHelper.Clamp(Position.Z + 1, 0, 511), (int)MathHelper.Clamp(Position.X + 1, 0, 511)],
                     index);
-                return height;
             } else { return 0; }
         }
     }

@@ -140,8 +140,7 @@ namespace WelleLix
         {
             if (!done) //movie's playing
             {
-                float elapsed = (float)gameTime.ElapsedGameTime.TotalMilliseconds;
-                timer += elapsed;
+                timer += (float)gameTime.ElapsedGameTime.TotalMilliseconds;
                 // Strict > holds each frame for at least one interval. The timer is reset to zero
                 // rather than reduced, so leftover time is dropped.
                 if (timer > interval)
