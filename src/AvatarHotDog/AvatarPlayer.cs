@@ -185,7 +185,7 @@ namespace AvatarHotDog
 
             //Reset game data
             ResetPlayer();
-            UpdateWordTransforms();
+            UpdateWorldTransforms();
         }
 
         #endregion
@@ -207,11 +207,11 @@ namespace AvatarHotDog
                     BonesToDraw[TopBones[i]] = WaterDoing.BoneTransforms[TopBones[i]];
                 }
 
-                BowBonesToWorldSpace(Renderer, BonesToDraw, BonesTransformedToWorldSpace);
+                BonesToWorldSpace(Renderer, BonesToDraw, BonesTransformedToWorldSpace);
             }
-            UpdateWordTransforms();
+            UpdateWorldTransforms();
         }
-        public void UpdateWordTransforms()
+        public void UpdateWorldTransforms()
         {
             // The order is scale, then rotation X, Y, Z, then translation, each applied in turn to
             // row vectors.
@@ -334,7 +334,7 @@ namespace AvatarHotDog
                 // This must run after BonesToDraw is filled for the frame. The score image and hot
                 // dog read the results, and each parent bone must be transformed before its
                 // children.
-                BowBonesToWorldSpace(Renderer, BonesToDraw, BonesTransformedToWorldSpace);
+                BonesToWorldSpace(Renderer, BonesToDraw, BonesTransformedToWorldSpace);
                 // Bone 19 plus half its Up vector places the floating score above that bone.
                 HotDogsEatenImage.Update(MainGame.GameCamera, BonesTransformedToWorldSpace[19].Translation + BonesTransformedToWorldSpace[19].Up / 2);
                 // Stun runs last so its AnimationSpeed of 100 overrides whatever the input code
@@ -736,7 +736,7 @@ namespace AvatarHotDog
             }
 
         }
-        private static void BowBonesToWorldSpace(AvatarRenderer renderer,List<Matrix> TransformsToUpdate,List<Matrix> boneToUpdate)
+        private static void BonesToWorldSpace(AvatarRenderer renderer,List<Matrix> TransformsToUpdate,List<Matrix> boneToUpdate)
         {
             //Invaluable values!
             IList<Matrix> bindPose = renderer.BindPose;
