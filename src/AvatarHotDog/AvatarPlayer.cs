@@ -167,7 +167,7 @@ namespace AvatarHotDog
             BonesTransformedToWorldSpace.Clear();
 
             //Reload all Bones
-            for (int i = 0; i < 71; i++)
+            for (int i = 0; i < AvatarRenderer.BoneCount; i++)
             {
                 BonesTransformedToWorldSpace.Add(Matrix.Identity);
                 BonesToDraw.Add(Matrix.Identity);
@@ -742,7 +742,7 @@ namespace AvatarHotDog
             IList<Matrix> bindPose = renderer.BindPose;
             IList<int> parentBones = renderer.ParentBones;
 
-            for (int i = 0; i < 71; i++)
+            for (int i = 0; i < AvatarRenderer.BoneCount; i++)
             {
                 // The root (parent -1) hangs off the renderer's world matrix. Other bones use
                 // their parent's result already computed in this same pass.

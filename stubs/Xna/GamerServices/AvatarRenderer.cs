@@ -7,7 +7,7 @@ namespace Microsoft.Xna.Framework.GamerServices
     // Loaded at once and draws nothing; it keeps a fixed 71-bone skeleton.
     public class AvatarRenderer
     {
-        internal const int BoneCount = 71;
+        public const int BoneCount = 71;
 
         // Parent of each bone; every parent comes before its children.
         // 0 root; 1 back lower, 4 back upper, 9 neck, 14 head, 19 head top;
