@@ -96,7 +96,7 @@ namespace AvatarHotDog
                 StartPosition = new Vector2(1280, 0);
                 Position = StartPosition;
                 Avatar.PRS = new PosRoScale(new Vector3(-1.512187f, 2.399f, -11.48231f),
-                    new Vector3(0f, 11.25f + .00001f, 0f), 1.664f);
+                    new Vector3(0f, 11.25001f, 0f), 1.664f);
             }
 
             // World is computed only here, so later changes to Avatar.PRS show only after another
